@@ -1,0 +1,18 @@
+CREATE TABLE Customers (CustomerId INTEGER PRIMARY KEY, Name TEXT NOT NULL);
+CREATE TABLE OrderState (OrderStateId INTEGER PRIMARY KEY, Name TEXT NOT NULL);
+CREATE TABLE Orders (OrderId INTEGER PRIMARY KEY AUTOINCREMENT, CustomerId INTEGER NOT NULL, DeliveryDate TEXT, OrderState INTEGER NOT NULL);
+CREATE TABLE OrderDetails (OrderId INTEGER NOT NULL, InventoryId INTEGER NOT NULL, Quantity INTEGER NOT NULL);
+CREATE TABLE Inventory (InventoryId INTEGER PRIMARY KEY, Name TEXT NOT NULL, InStock INTEGER NOT NULL);
+
+INSERT INTO Customers VALUES (1, 'Northwind Hardware');
+INSERT INTO Customers VALUES (2, 'Lakeside Builders');
+INSERT INTO OrderState VALUES (1, 'Pending');
+INSERT INTO OrderState VALUES (2, 'Picked');
+INSERT INTO Inventory VALUES (1, 'Hammer', 10);
+INSERT INTO Inventory VALUES (2, 'Wrench', 25);
+INSERT INTO Inventory VALUES (3, 'Screwdriver', 40);
+INSERT INTO Orders VALUES (1, 1, '2026-12-28', 1);
+INSERT INTO Orders VALUES (2, 2, '2026-12-30', 2);
+INSERT INTO OrderDetails VALUES (1, 1, 3);
+INSERT INTO OrderDetails VALUES (1, 2, 5);
+INSERT INTO OrderDetails VALUES (2, 3, 4);

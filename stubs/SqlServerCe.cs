@@ -55,6 +55,34 @@ namespace System.Data.SqlServerCe
 		{
 			Inner.Close();
 		}
+
+		public SqlCeTransaction BeginTransaction()
+		{
+			return new SqlCeTransaction(this, SqlCeException.Run(() => Inner.BeginTransaction()));
+		}
+	}
+
+	public class SqlCeTransaction
+	{
+		internal readonly SqliteTransaction Inner;
+
+		internal SqlCeTransaction(SqlCeConnection connection, SqliteTransaction inner)
+		{
+			Connection = connection;
+			Inner = inner;
+		}
+
+		public SqlCeConnection Connection { get; private set; }
+
+		public void Commit()
+		{
+			SqlCeException.Run(() => { Inner.Commit(); return 0; });
+		}
+
+		public void Rollback()
+		{
+			SqlCeException.Run(() => { Inner.Rollback(); return 0; });
+		}
 	}
 
 	public class SqlCeParameter
@@ -105,6 +133,11 @@ namespace System.Data.SqlServerCe
 		{
 			get { return _connection; }
 			set { _connection = value; Inner.Connection = value.Inner; }
+		}
+
+		public SqlCeTransaction Transaction
+		{
+			set { Inner.Transaction = value == null ? null : value.Inner; }
 		}
 
 		public string CommandText

@@ -43,6 +43,28 @@ namespace TelviLia.Tests
 		}
 
 		[Fact]
+		public void CreateOrderLeavesNoOrderOrLineWhenAPartFails()
+		{
+			ListView list = new ListView();
+			list.Items.Add(new ListViewItem(new[] { "4", "Hammer", "1" }));
+			list.Items.Add(new ListViewItem(new[] { "6", "Screwdriver", "3" }));
+			string rows = "SELECT (SELECT count(*) FROM Orders) || ' ' || count(*) FROM OrderDetails";
+
+			TestDatabase.Query("CREATE TRIGGER Fails BEFORE INSERT ON Orders BEGIN SELECT RAISE(ABORT, 'Orders is locked'); END");
+			Assert.Contains("Orders is locked", TestDatabase.MessagesOf(() => new OrderDB().CreateOrder(2, "2027-01-05", 1, list.Items)).Single());
+			Assert.Equal("2 3", TestDatabase.Query(rows));
+
+			TestDatabase.Query("DROP TRIGGER Fails");
+			TestDatabase.Query("CREATE TRIGGER Fails BEFORE INSERT ON OrderDetails WHEN NEW.InventoryId = 3 BEGIN SELECT RAISE(ABORT, 'Screwdriver is locked'); END");
+			Assert.Contains("Screwdriver is locked", TestDatabase.MessagesOf(() => new OrderDB().CreateOrder(2, "2027-01-05", 1, list.Items)).Single());
+			Assert.Equal("2 3", TestDatabase.Query(rows));
+
+			list.Items[1].Text = "six";
+			Assert.Throws<System.FormatException>(() => new OrderDB().CreateOrder(2, "2027-01-05", 1, list.Items));
+			Assert.Equal("2 3", TestDatabase.Query(rows));
+		}
+
+		[Fact]
 		public void UpdateOrderStateChangesTheRow()
 		{
 			new OrderDB().UpdateOrderState(1, OrderState.Picked);

@@ -56,6 +56,17 @@ namespace TelviLia.Tests
 			Assert.Equal("1 10", TestDatabase.Query("SELECT (SELECT OrderState FROM Orders WHERE OrderId = 1) || ' ' || InStock FROM Inventory WHERE InventoryId = 1"));
 
 			Stage(0);
+			TestDatabase.Query("CREATE TRIGGER Fails BEFORE UPDATE ON Orders BEGIN SELECT RAISE(ABORT, 'Orders is locked'); END");
+			Assert.Contains("Orders is locked", TestDatabase.MessagesOf(() => Control<Button>("btnfinish").PerformClick()).Single());
+			Assert.False(_form.IsDisposed);
+			Assert.Equal("1 10", TestDatabase.Query("SELECT (SELECT OrderState FROM Orders WHERE OrderId = 1) || ' ' || InStock FROM Inventory WHERE InventoryId = 1"));
+
+			TestDatabase.Query("DROP TRIGGER Fails");
+			TestDatabase.Query("CREATE TRIGGER Fails BEFORE UPDATE ON Inventory WHEN NEW.InventoryId = 2 BEGIN SELECT RAISE(ABORT, 'Inventory is locked'); END");
+			Assert.Contains("Inventory is locked", TestDatabase.MessagesOf(() => Control<Button>("btnfinish").PerformClick()).Single());
+			Assert.False(_form.IsDisposed);
+
+			TestDatabase.Query("DROP TRIGGER Fails");
 			Control<Button>("btnfinish").PerformClick();
 
 			Assert.True(_form.IsDisposed);

@@ -26,14 +26,15 @@ namespace TelviLia.Business
 		/// </summary>
 		/// <param name="inventoryId"></param>
 		/// <param name="inStock"></param>
-		public void UpdateInStockAmount(int inventoryId, int inStock)
+		/// <returns>the number of rows changed, 0 after a database error</returns>
+		public int UpdateInStockAmount(int inventoryId, int inStock)
 		{
 			string sql = "UPDATE Inventory SET InStock = @InStock WHERE InventoryId = @InventoryId";
 			SqlCeParameter[] paras = new SqlCeParameter[2];
 			paras[0] = new SqlCeParameter("@InStock", inStock);
 			paras[1] = new SqlCeParameter("@InventoryId", inventoryId);
 			DataAccess.HelperDB db = new DataAccess.HelperDB();
-			db.ExcuteSql(sql, paras);
+			return db.ExcuteSql(sql, paras);
 		}
 	}
 }

@@ -1,8 +1,8 @@
 /*
  * Reads and writes orders in the local database through HelperDB, which opens a fresh connection
  * for each call. GetOrders joins orders to customer names and state names. CreateOrder inserts the
- * order, reads back its new id, and then inserts one detail row per list item. UpdateOrderState
- * sets the state of a single order.
+ * order, reads back its new id, and then inserts one detail row per list item, all in one
+ * transaction. UpdateOrderState sets the state of a single order.
  */
 using System.Data.SqlServerCe;
 using System.Data;
@@ -66,20 +66,40 @@ namespace TelviLia.Business
 			paras[2] = new SqlCeParameter("@OrderState", orderState);
 
 			DataAccess.HelperDB db = new DataAccess.HelperDB();
-			int oId = System.Convert.ToInt32(db.ExcuteScaleID(str1,paras));
-			// Each item must carry its quantity at sub-item 0 and its inventory id at sub-item 2.
-			// Text that is not a number makes int.Parse throw after the order row has already been
-			// written.
-			foreach(System.Windows.Forms.ListViewItem lvi in orderItems)
+			// The transaction is committed only when the order and all its detail rows are written.
+			bool written = false;
+			db.BeginTransaction();
+			try
+			{
+				object id = db.ExcuteScaleID(str1,paras);
+				// HelperDB has shown the error and returned null, so no detail row is written.
+				if (id == null)
+				{
+					return;
+				}
+				int oId = System.Convert.ToInt32(id);
+				// Each item must carry its quantity at sub-item 0 and its inventory id at sub-item 2.
+				// Text that is not a number makes int.Parse throw, and the order row is rolled back.
+				foreach(System.Windows.Forms.ListViewItem lvi in orderItems)
 				{
 					string strOrderDetailsInsertSql = "INSERT INTO OrderDetails (OrderId, InventoryId, Quantity) VALUES (@OrderId, @InventoryId, @Quantity)";
 					SqlCeParameter[] odparas = new SqlCeParameter[3];
 					odparas[0] = new SqlCeParameter("@OrderId", oId);
 					odparas[1] = new SqlCeParameter("@InventoryId", int.Parse(lvi.SubItems[2].Text));
 					odparas[2] = new SqlCeParameter("@Quantity", int.Parse(lvi.SubItems[0].Text));
-					// Every detail insert opens and closes its own connection through ExcuteSql.
-					db.ExcuteSql(strOrderDetailsInsertSql,odparas);
+					// Every detail insert runs through ExcuteSql on the transaction's connection; 0 rows
+					// means HelperDB has shown an error.
+					if (db.ExcuteSql(strOrderDetailsInsertSql,odparas) == 0)
+					{
+						return;
+					}
 				}
+				written = true;
+			}
+			finally
+			{
+				db.EndTransaction(written);
+			}
 		}
 
 		/// <summary>
@@ -87,7 +107,8 @@ namespace TelviLia.Business
 		/// </summary>
 		/// <param name="orderId"></param>
 		/// <param name="orderState"></param>
-		public void UpdateOrderState(int orderId, OrderState orderState)
+		/// <returns>the number of rows changed, 0 after a database error</returns>
+		public int UpdateOrderState(int orderId, OrderState orderState)
 		{
 			int state = (int)orderState;
 			string strOrderUpdateSql = "UPDATE Orders SET OrderState = @OrderState WHERE OrderId = @OrderId";
@@ -95,9 +116,8 @@ namespace TelviLia.Business
 			paras[0] = new SqlCeParameter("@OrderState", state);
 			paras[1] = new SqlCeParameter("@OrderId", orderId);
 			DataAccess.HelperDB db = new DataAccess.HelperDB();
-			// The affected-row count is dropped, so an unknown orderId changes nothing and gives
-			// no notice.
-			db.ExcuteSql(strOrderUpdateSql, paras);
+			// An unknown orderId changes nothing and also gives 0, with no notice.
+			return db.ExcuteSql(strOrderUpdateSql, paras);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
  * Wraps SQL Server Compact access for the business classes. Each call builds a new connection to
- * one fixed database file, runs a single query or command, and closes the connection. A
+ * one fixed database file, runs a single query or command, and closes the connection; between
+ * BeginTransaction and EndTransaction the calls share the transaction's open connection instead. A
  * SqlCeException is shown in a message box and swallowed. Callers then get null from the DataSet
  * and scalar methods and 0 from ExcuteSql. Other exception types pass through.
  */
@@ -18,7 +19,44 @@ namespace TelviLia.DataAccess
 	/// </summary>
 	internal class HelperDB
 	{
+		private SqlCeTransaction _transaction;
+
 		#region Methods
+
+		/// <summary>
+		/// Opens a connection and a transaction on it, which ExcuteSql and ExcuteScaleID then use
+		/// </summary>
+		public void BeginTransaction()
+		{
+			SqlCeConnection con = this.GetConnection();
+			con.Open();
+			_transaction = con.BeginTransaction();
+		}
+
+		/// <summary>
+		/// Commits or rolls back the transaction and closes its connection
+		/// </summary>
+		/// <param name="commit"></param>
+		public void EndTransaction(bool commit)
+		{
+			SqlCeConnection con = _transaction.Connection;
+			try
+			{
+				if (commit)
+				{
+					_transaction.Commit();
+				}
+				else
+				{
+					_transaction.Rollback();
+				}
+			}
+			finally
+			{
+				_transaction = null;
+				con.Close();
+			}
+		}
 
 		/// <summary>
 		/// Get a SqlCeConnection
@@ -108,15 +146,19 @@ namespace TelviLia.DataAccess
 		public int ExcuteSql(string Sql, SqlCeParameter[] paras)
 		{
 			int eff = 0;
-			SqlCeConnection con = this.GetConnection();
+			SqlCeConnection con = _transaction != null ? _transaction.Connection : this.GetConnection();
 			SqlCeCommand com = new SqlCeCommand(Sql,con);
+			com.Transaction = _transaction;
 			foreach(SqlCeParameter para in paras)
 			{
 				com.Parameters.Add(para);
 			}
 			try
 			{
-				con.Open();
+				if (_transaction == null)
+				{
+					con.Open();
+				}
 				// Returns the affected-row count. After an error it stays 0, the same value as a
 				// statement that matched no rows.
 				eff = com.ExecuteNonQuery();				
@@ -127,8 +169,12 @@ namespace TelviLia.DataAccess
 			}
 			finally
 			{
-				// Runs on both success and failure, so no connection stays open.
-				con.Close();
+				// Runs on both success and failure, so no connection stays open; a transaction's
+				// connection stays open until EndTransaction.
+				if (_transaction == null)
+				{
+					con.Close();
+				}
 			}
 			return eff;
 		}
@@ -180,9 +226,10 @@ namespace TelviLia.DataAccess
 			// Sql must hold at least two strings: the statement at index 0 and the identity query
 			// at index 1.
 			object result=null;
-			SqlCeConnection con = GetConnection();
+			SqlCeConnection con = _transaction != null ? _transaction.Connection : GetConnection();
 			SqlCeCommand com = new SqlCeCommand();
 			com.Connection = con;
+			com.Transaction = _transaction;
 			if(paras!=null)
 			{
 				foreach(SqlCeParameter para in paras)
@@ -192,7 +239,10 @@ namespace TelviLia.DataAccess
 			}
 			try
 			{
-				con.Open();
+				if (_transaction == null)
+				{
+					con.Open();
+				}
 				// SQL Server Compact runs one statement per command, so the two parts are executed
 				// separately on the same open connection. @@IDENTITY is scoped to that connection,
 				// so the connection must stay open between the two.
@@ -208,7 +258,10 @@ namespace TelviLia.DataAccess
 			}
 			finally
 			{
-				con.Close();
+				if (_transaction == null)
+				{
+					con.Close();
+				}
 			}
 			return result;
 		}

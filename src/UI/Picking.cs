@@ -125,8 +125,9 @@ namespace TelviLia.UI
 			if(listView1.Items.Count==0&&listView2.Items.Count>0){
 				OrderDB o = new OrderDB();
 				// The order state is written first, and then each stock row is written through its
-				// own call.
-				o.UpdateOrderState(this._orderId,Business.Services.OrderState.Picked);
+				// own call. A write that changes no row stops here with the form open, so that
+				// finishing can be tried again.
+				if(o.UpdateOrderState(this._orderId,Business.Services.OrderState.Picked)==0) return;
 				System.Windows.Forms.ListView.ListViewItemCollection listViewItemCollection1=this.listView2.Items;
 				foreach(ListViewItem listViewItem in listViewItemCollection1)
 				{					
@@ -134,7 +135,7 @@ namespace TelviLia.UI
 					int qty=int.Parse(listViewItem.SubItems[2].Text);
 					int id=int.Parse(listViewItem.SubItems[3].Text);
 					InventoryDB i = new InventoryDB();
-					i.UpdateInStockAmount(id,qty);
+					if(i.UpdateInStockAmount(id,qty)==0) return;
 				
 				}
 				Application.DoEvents();

@@ -50,16 +50,17 @@ namespace TelviLia.Tests
 		[Fact]
 		public void FinishWritesStateAndStockOnlyWhenAllLinesAreStaged()
 		{
+			string stateAndHammerStock = "SELECT (SELECT OrderState FROM Orders WHERE OrderId = 1) || ' ' || InStock FROM Inventory WHERE InventoryId = 1";
 			Stage(0);
 			string[] messages = TestDatabase.MessagesOf(() => Control<Button>("btnfinish").PerformClick());
 			Assert.Equal(new[] { "All picked items must be staged" }, messages);
-			Assert.Equal("1 10", TestDatabase.Query("SELECT (SELECT OrderState FROM Orders WHERE OrderId = 1) || ' ' || InStock FROM Inventory WHERE InventoryId = 1"));
+			Assert.Equal("1 10", TestDatabase.Query(stateAndHammerStock));
 
 			Stage(0);
 			TestDatabase.Query("CREATE TRIGGER Fails BEFORE UPDATE ON Orders BEGIN SELECT RAISE(ABORT, 'Orders is locked'); END");
 			Assert.Contains("Orders is locked", TestDatabase.MessagesOf(() => Control<Button>("btnfinish").PerformClick()).Single());
 			Assert.False(_form.IsDisposed);
-			Assert.Equal("1 10", TestDatabase.Query("SELECT (SELECT OrderState FROM Orders WHERE OrderId = 1) || ' ' || InStock FROM Inventory WHERE InventoryId = 1"));
+			Assert.Equal("1 10", TestDatabase.Query(stateAndHammerStock));
 
 			TestDatabase.Query("DROP TRIGGER Fails");
 			TestDatabase.Query("CREATE TRIGGER Fails BEFORE UPDATE ON Inventory WHEN NEW.InventoryId = 2 BEGIN SELECT RAISE(ABORT, 'Inventory is locked'); END");

@@ -58,15 +58,15 @@ namespace TelviLia.UI
 		/// item's name and stock. Each inventory id must return at least one row, since Rows[0] is
 		/// read without a check.
 		/// </summary>
-		private void btnAdd_Load(object sender, System.EventArgs e)
+		private void Picking_Load(object sender, System.EventArgs e)
 		{
 			OrderDetailsDB o = new OrderDetailsDB();
-			DataSet ordersDadSet = o.GetOrderDetails(this._orderId);
+			DataSet orderDetailsSet = o.GetOrderDetails(this._orderId);
 			int Qty;			
 			int inventoryId;
 			string name = string.Empty;
 			int inStock=0;			
-			foreach(DataRow dr in ordersDadSet.Tables[0].Rows)
+			foreach(DataRow dr in orderDetailsSet.Tables[0].Rows)
 			{
 				Qty = int.Parse(dr["Quantity"].ToString());
 				inventoryId=int.Parse(dr["InventoryId"].ToString());
@@ -93,8 +93,7 @@ namespace TelviLia.UI
 		/// </summary>
 		private void btnAd_Click(object sender, System.EventArgs e)
 		{
-			ListView.ListViewItemCollection listViewItemCollection1=this.listView1.Items;
-			foreach(ListViewItem listViewItem in listViewItemCollection1)
+			foreach(ListViewItem listViewItem in this.listView1.Items)
 			{
 				if(listViewItem.Checked){
 					int qty=int.Parse(listViewItem.SubItems[0].Text);				
@@ -128,14 +127,13 @@ namespace TelviLia.UI
 				// own call. A write that changes no row stops here with the form open, so that
 				// finishing can be tried again.
 				if(o.UpdateOrderState(this._orderId,Business.Services.OrderState.Picked)==0) return;
-				System.Windows.Forms.ListView.ListViewItemCollection listViewItemCollection1=this.listView2.Items;
-				foreach(ListViewItem listViewItem in listViewItemCollection1)
+				foreach(ListViewItem listViewItem in this.listView2.Items)
 				{					
 					// Index 2 is the reduced stock (7 in the example), not the picked quantity.
-					int qty=int.Parse(listViewItem.SubItems[2].Text);
+					int newInStock=int.Parse(listViewItem.SubItems[2].Text);
 					int id=int.Parse(listViewItem.SubItems[3].Text);
 					InventoryDB i = new InventoryDB();
-					if(i.UpdateInStockAmount(id,qty)==0) return;
+					if(i.UpdateInStockAmount(id,newInStock)==0) return;
 				
 				}
 				Application.DoEvents();
@@ -272,7 +270,7 @@ namespace TelviLia.UI
 			this.Controls.Add(this.listView1);
 			this.Name = "Picking";
 			this.Text = "Picking";
-			this.Load += new System.EventHandler(this.btnAdd_Load);
+			this.Load += new System.EventHandler(this.Picking_Load);
 			this.ResumeLayout(false);
 
 		}

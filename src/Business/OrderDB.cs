@@ -33,16 +33,14 @@ namespace TelviLia.Business
 				// state 0 or below are never listed. The three tables are joined in the WHERE
 				// clause, so an order without a matching customer or state row drops out.
 				sql="SELECT Orders.OrderId As OrderID, Customers.Name as CustomerName, Orders.DeliveryDate as DeliveryDate, OrderState.Name as OrderStateName, Orders.CustomerId as CustomerID FROM Orders, Customers, OrderState WHERE Orders.CustomerId = Customers.CustomerId AND Orders.OrderState = OrderState.OrderStateId AND Orders.OrderState > 0";
-				DataSet OrderTableAllSet = db.GetDataSet(sql, "ThreeTable") ;
-				return OrderTableAllSet;
+				return db.GetDataSet(sql, "ThreeTable");
 			}
 			else
 			{
 				sql="SELECT Orders.OrderId As OrderID, Customers.Name as CustomerName, Orders.DeliveryDate as DeliveryDate, OrderState.Name as OrderStateName, Orders.CustomerId as CustomerID FROM Orders, Customers, OrderState WHERE Orders.CustomerId = Customers.CustomerId AND Orders.OrderState = OrderState.OrderStateId AND Orders.OrderState = @OrderState";
 				SqlCeParameter para =new SqlCeParameter("@OrderState", state);
 				// On a database error this returns null after HelperDB has shown the message.
-				DataSet OrderTableSet = db.GetDataSet(sql,"ThreeTable", para);
-				return OrderTableSet;
+				return db.GetDataSet(sql,"ThreeTable", para);
 			}
 			
 		}
@@ -59,7 +57,7 @@ namespace TelviLia.Business
 			string strOrderInsertSql = "INSERT INTO Orders (CustomerId, DeliveryDate, OrderState) VALUES (@CustomerId, @DeliveryDate, @OrderState);select @@Identity as orderid";
 			// Splitting on the semicolon yields the insert and the identity select as two strings,
 			// which ExcuteScaleID runs one after the other.
-			string[] str1 = strOrderInsertSql.Split(';');
+			string[] orderInsertSqls = strOrderInsertSql.Split(';');
 			SqlCeParameter[] paras = new SqlCeParameter[3];
 			paras[0] = new SqlCeParameter("@CustomerId", customerId);
 			paras[1] = new SqlCeParameter("@DeliveryDate", deliveryDate);
@@ -71,7 +69,7 @@ namespace TelviLia.Business
 			db.BeginTransaction();
 			try
 			{
-				object id = db.ExcuteScaleID(str1,paras);
+				object id = db.ExcuteScaleID(orderInsertSqls,paras);
 				// HelperDB has shown the error and returned null, so no detail row is written.
 				if (id == null)
 				{

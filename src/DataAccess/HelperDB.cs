@@ -67,8 +67,7 @@ namespace TelviLia.DataAccess
 			// Returns the connection unopened; each caller opens it or lets the data adapter open
 			// it.
 			string connectionString = "Data Source=\\Program Files\\HardwareDistributor.sdf";
-			SqlCeConnection conn = new SqlCeConnection(connectionString);
-			return conn;
+			return new SqlCeConnection(connectionString);
 		}
 
 		/// <summary>
